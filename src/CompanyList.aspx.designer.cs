@@ -22,16 +22,4 @@ public partial class Page_CompanyList {
             return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
         }
     }
-    
-    /// <summary>
-    /// ApplicationInstance property.
-    /// </summary>
-    /// <remarks>
-    /// Auto-generated property.
-    /// </remarks>
-    protected new global::ASP.global_asax ApplicationInstance {
-        get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
-        }
-    }
 }
